@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class spider_leg : MonoBehaviour {
+
+	private Animator LegAnim;
+	private bool legIn;
+	public GameObject player;
+	public int boxNo;
+	// Use this for initialization
+	void Awake () {
+	LegAnim = GetComponent<Animator>();
+	legIn = false;
+	// Overrides whatever value is set in the Inspector, so this always starts at 3.
+	boxNo = 3;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(!legIn){
+		float checkPos = transform.position.z - player.transform.position.z;
+			// Triggers LegIn once, when the leg comes within 15 units ahead of the player.
+			if(checkPos<=15){
+			legIn = true;
+			LegAnim.SetTrigger("LegIn");
+			}
+		}
+		// Nothing shown lowers boxNo, so LegOut is never triggered from here.
+		if (boxNo <= 0 ) {
+			LegAnim.SetTrigger("LegOut");
+		}
+	}
+}

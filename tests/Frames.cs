@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,11 @@ public abstract class Frames
         obj.transform.position = new Vector3(0, 0, z);
         return obj;
     }
+
+    /// <summary>The first object of that name in the scene, active or not.</summary>
+    protected static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name);
+
+    protected static int Count(string name) => Engine.objects.Count(o => o.name == name);
 
     /// <summary>Hands the target a contact with a new collider of that tag, as physics would.</summary>
     protected static Collider Touch(GameObject target, string tag, string message = "OnCollisionEnter")

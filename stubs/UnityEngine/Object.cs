@@ -118,9 +118,25 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position, eulerAngles;
+        public Vector3 eulerAngles;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Transform parent;
+        Vector3 at;
+
+        /// <summary>Children keep their offset when their parent moves.</summary>
+        public Vector3 position
+        {
+            get => at;
+            set
+            {
+                var shift = value - at;
+                at = value;
+                foreach (var child in Engine.objects.Where(o => ReferenceEquals(o.transform.parent, this)))
+                {
+                    child.transform.position += shift;
+                }
+            }
+        }
 
         public void Rotate(Vector3 eulerAngles) => this.eulerAngles += eulerAngles;
     }

@@ -34,7 +34,7 @@ public class particleBall : MonoBehaviour {
 			}
 			else if (newE == null)
 			{
-				GameObject earnEffect = Instantiate(earnBall, transform.position, Quaternion.identity) as GameObject;
+				newE = Instantiate(earnBall, transform.position, Quaternion.identity) as GameObject;
 			}
 		}
 			
@@ -50,7 +50,7 @@ public class particleBall : MonoBehaviour {
 			}
 			else if (newL == null)
 			{
-				GameObject loseEffect = Instantiate(loseBall, transform.position, Quaternion.identity) as GameObject;
+				newL = Instantiate(loseBall, transform.position, Quaternion.identity) as GameObject;
 			}
 		}
 	}

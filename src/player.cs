@@ -193,7 +193,7 @@ public class player : MonoBehaviour {
 
 	public void loseBallAnime()
 	{
-		particleBall.GetComponent<particleBall>().creatBall = 1;
+		particleBall.GetComponent<particleBall>().creatBall = 2;
 		particleBall.GetComponent<particleBall>().creatParticleEffct();
 	}
 }

@@ -181,6 +181,7 @@ public class PlayRoomTests : Frames
         Assert.Equal(22, player.ballNumber);
         Run(6);
         Assert.Equal(5, Count("ball(Clone)"));
+        Assert.Equal(1, Count("loseBall(Clone)"));
         Assert.InRange(screen.GetComponent<Renderer>().material.color.a, 0.6f, 0.7f);
         Touch(spider, "Ball", "OnTriggerEnter");
         spider.SendMessage("OnTriggerEnter", screen.GetComponent<Collider>());
@@ -389,6 +390,46 @@ public class PlayRoomTests : Frames
         Input.PressKey(KeyCode.Backspace);
         Run();
         Assert.True(back == null);
+    }
+
+    [Fact]
+    public void GainAndLoseEffectsSpawnOnceCancelEachOtherAndExpire()
+    {
+        Room();
+        Run();
+        player.ballNumber = 100;
+        var creator = GameObject.FindGameObjectWithTag("ParticleCreator").GetComponent<particleBall>();
+        var screen = GameObject.FindGameObjectWithTag("HurtScreen");
+        Touch(Find("titleSpider"), "Ball", "OnTriggerEnter");
+        Touch(Find("spider"), "Ball", "OnTriggerEnter");
+        Assert.Equal(1, Count("earnBall(Clone)"));
+        Touch(screen, "Barrier");
+        Run();
+        Assert.Equal((0, 0), (Count("earnBall(Clone)"), Count("loseBall(Clone)")));
+        Touch(screen, "Barrier");
+        Touch(screen, "Barrier");
+        Assert.Equal(1, Count("loseBall(Clone)"));
+
+        // Spiders copied from the room's prefab pay the same.
+        var spider = (GameObject)Object.Instantiate(Find("spiderPrefab"), new Vector3(0, 0, -20), Quaternion.identity);
+        Run();
+        Touch(spider, "Ball", "OnTriggerEnter");
+        Run();
+        Assert.Equal((0, 0), (Count("earnBall(Clone)"), Count("loseBall(Clone)")));
+
+        Touch(screen, "Barrier");
+        Run(59);
+        Assert.Equal(1, Count("loseBall(Clone)"));
+        Run(2);
+        Assert.Equal(0, Count("loseBall(Clone)"));
+        Assert.True(creator.newL is null);
+        spider = (GameObject)Object.Instantiate(Find("spiderPrefab"), new Vector3(0, 0, -20), Quaternion.identity);
+        Run();
+        Touch(spider, "Ball", "OnTriggerEnter");
+        Assert.Equal(1, Count("earnBall(Clone)"));
+        Run(61);
+        Assert.Equal(0, Count("earnBall(Clone)"));
+        Assert.True(creator.newE is null);
     }
 
     [Fact]

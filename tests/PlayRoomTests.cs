@@ -411,9 +411,13 @@ public class PlayRoomTests : Frames
         Assert.Equal(1, Count("loseBall(Clone)"));
 
         // Spiders copied from the room's prefab pay the same.
-        var spider = (GameObject)Object.Instantiate(Find("spiderPrefab"), new Vector3(0, 0, -20), Quaternion.identity);
-        Run();
-        Touch(spider, "Ball", "OnTriggerEnter");
+        void GainFromACopiedSpider()
+        {
+            var spider = (GameObject)Object.Instantiate(Find("spiderPrefab"), new Vector3(0, 0, -20), Quaternion.identity);
+            Run();
+            Touch(spider, "Ball", "OnTriggerEnter");
+        }
+        GainFromACopiedSpider();
         Run();
         Assert.Equal((0, 0), (Count("earnBall(Clone)"), Count("loseBall(Clone)")));
 
@@ -423,9 +427,7 @@ public class PlayRoomTests : Frames
         Run(2);
         Assert.Equal(0, Count("loseBall(Clone)"));
         Assert.True(creator.newL is null);
-        spider = (GameObject)Object.Instantiate(Find("spiderPrefab"), new Vector3(0, 0, -20), Quaternion.identity);
-        Run();
-        Touch(spider, "Ball", "OnTriggerEnter");
+        GainFromACopiedSpider();
         Assert.Equal(1, Count("earnBall(Clone)"));
         Run(61);
         Assert.Equal(0, Count("earnBall(Clone)"));

@@ -13,12 +13,14 @@ public class HurtScreen : MonoBehaviour
     private int shootBallNum;
     private player playerClass;
     private int spiderHurt, barrierHurt, doorHurt;
+    private float lightIntensity;
 
     void Awake()
     {
         playerObj = GameObject.FindGameObjectWithTag("Player");
         playerClass = playerObj.GetComponent<player>();
         hitScreen = GetComponent<AudioSource>();
+        lightIntensity = hurtLight.intensity;
         // Ball costs: spider 5, barrier 10, door 10.
         spiderHurt = 5;
         barrierHurt = 10;
@@ -27,11 +29,12 @@ public class HurtScreen : MonoBehaviour
     }
 
     /// <summary>
-    /// Alpha drops 0.75 per second, so the 0.75 flash fades in about 1 s; the light dims at the
-    /// same rate.
+    /// Alpha drops 0.75 per second, so the 0.75 flash fades in about 1 s; the light, back at its
+    /// scene intensity, dims at the same rate.
     /// </summary>
     IEnumerator changeTransparent()
     {
+        hurtLight.intensity = lightIntensity;
         while (renderer.material.color.a > 0)
         {
             renderer.material.color -= new Color(0f, 0f, 0f, 0.75f * Time.deltaTime);

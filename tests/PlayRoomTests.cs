@@ -207,6 +207,7 @@ public class PlayRoomTests : Frames
 
         player.ballNumber = 5;
         Touch(screen, "Barrier");
+        Assert.InRange(screen.GetComponent<HurtScreen>().hurtLight.intensity, 0.98f, 1f);
         Assert.Equal(0, player.ballNumber);
         Assert.True(player.gameEnd);
         float z = game.transform.position.z;

@@ -54,7 +54,7 @@ public static class PlayRoom
         game.ball = Make("ball", tag: "Ball", active: false);
         game.ball.AddComponent<Rigidbody>();
         game.ball.AddComponent<BoxCollider>();
-        game.ball.AddComponent<AudioSource>();
+        game.ball.AddComponent<AudioSource>().clip = new AudioClip { length = 0.5f };
         game.ball.AddComponent<spider_ball>();
 
         var buttons = new Buttons[4];

@@ -23,11 +23,12 @@ public class spider_ball : MonoBehaviour {
     
     void OnCollisionEnter(Collision collision)
     {
-        // Every collision plays the hit sound; only the player or an inviWall destroys it.
+        // Every collision plays the hit sound; only the player or an inviWall destroys it, once
+        // the sound has played.
         hitSth.Play();
         if (collision.collider.tag == "Player" || collision.collider.tag == "inviWall")
         {
-            Destroy(gameObject);
+            Destroy(gameObject, hitSth.clip.length);
         }
     }
 }

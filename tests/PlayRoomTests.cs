@@ -512,6 +512,8 @@ public class PlayRoomTests : Frames
         Assert.False(ball == null);
         Touch(ball, "inviWall");
         Run();
+        Assert.False(ball == null);
+        Run(30);
         Assert.True(ball == null);
 
         Click();

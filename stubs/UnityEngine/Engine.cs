@@ -12,7 +12,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> routines = new List<(MonoBehaviour, IEnumerator)>();
         internal static readonly List<(MonoBehaviour owner, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
-        internal static readonly List<Object> doomed = new List<Object>();
+        internal static readonly List<(Object obj, double due)> doomed = new List<(Object, double)>();
         internal static double time;
 
         /// <summary>Runs one frame: Awake, Start, Update, coroutines, Invokes, Destroy, level load.</summary>
@@ -32,8 +32,11 @@ namespace UnityEngine
                 invokes.Remove(entry);
                 if (!entry.owner.gameObject.destroyed) entry.owner.Call(entry.method);
             }
-            doomed.ForEach(Kill);
-            doomed.Clear();
+            foreach (var entry in doomed.Where(d => d.due <= time).ToList())
+            {
+                doomed.Remove(entry);
+                Kill(entry.obj);
+            }
             Input.Clear();
             if (Application.pending != null)
             {

@@ -31,9 +31,10 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj)
+        /// <summary>Removes the object at the end of the frame, or t seconds later.</summary>
+        public static void Destroy(Object obj, float t = 0)
         {
-            if (obj is not null) Engine.doomed.Add(obj);
+            if (obj is not null) Engine.doomed.Add((obj, Engine.time + t));
         }
     }
 

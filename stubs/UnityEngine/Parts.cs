@@ -29,9 +29,15 @@ namespace UnityEngine
         public void SetTrigger(string name) => triggers.Add(name);
     }
 
+    public class AudioClip : Object
+    {
+        public float length;
+    }
+
     public class AudioSource : Behaviour
     {
         public bool isPlaying;
+        public AudioClip clip;
 
         public void Play() => isPlaying = true;
     }

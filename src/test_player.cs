@@ -26,7 +26,7 @@ public class test_player : MonoBehaviour {
 		if(transform.position.z<442&&!gameEnd){
 		}
 		//mouse input
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0)&&!gameEnd)
 		{
 			Ray r = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit t;

@@ -55,6 +55,9 @@ public class PrototypeTests : Frames
         Assert.Equal(0, test_player.ballNumber);
         Assert.Equal("No More Balls", game.ballNo.text);
         Assert.Equal("Game Over", game.gameOver.text);
+        Input.PressMouse(0);
+        Run();
+        Assert.Equal(1, Count("ball(Clone)"));
     }
 
     running_spider Runner(float z)

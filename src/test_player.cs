@@ -28,25 +28,25 @@ public class test_player : MonoBehaviour {
 		//mouse input
 		if(Input.GetMouseButtonDown(0)&&!gameEnd)
 		{
-			Ray r = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit t;
-			if(Physics.Raycast(r, out t))
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hitInfo;
+			if(Physics.Raycast(ray, out hitInfo))
 			{
-				GameObject temob = Instantiate(ball, new Vector3(transform.position.x, transform.position.y, transform.position.z+2), Quaternion.identity) as GameObject;
-				Vector3 v = t.point - transform.position;
-				Debug.Log(v);
-				float a = v.magnitude;
+				GameObject newBall = Instantiate(ball, new Vector3(transform.position.x, transform.position.y, transform.position.z+2), Quaternion.identity) as GameObject;
+				Vector3 force = hitInfo.point - transform.position;
+				Debug.Log(force);
+				float magnitude = force.magnitude;
 				float limit = 20;
 
 				// Short aims are scaled up to a length of 20, e.g. a target 5 away gets multiplied
 				// by 4, so close shots are not weak.
-				if(a < limit)
+				if(magnitude < limit)
 				{
-					v = v*limit/a;
-					Debug.Log(a);
+					force = force*limit/magnitude;
+					Debug.Log(magnitude);
 				}
 				// The ball spawns 2 units ahead of the player but aims from the player's centre.
-				temob.rigidbody.AddForce(v*100,ForceMode.Acceleration);
+				newBall.rigidbody.AddForce(force*100,ForceMode.Acceleration);
 			}
 			
 		}

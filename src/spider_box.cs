@@ -121,11 +121,11 @@ public class spider_box : MonoBehaviour {
 				// The jump target is near the centre line at head height and at the player's
 				// current z; the force scales with that distance, e.g. a gap of 10 gives an
 				// acceleration of about 2000.
-				Vector3 v = new Vector3(Random.Range(-1f,1f),Random.Range(1.5f,2.5f),playerObj.transform.position.z);
-				Vector3 f= v-transform.position;
+				Vector3 target = new Vector3(Random.Range(-1f,1f),Random.Range(1.5f,2.5f),playerObj.transform.position.z);
+				Vector3 force= target-transform.position;
 				rigidbody.isKinematic = false;
 				rigidbody.useGravity = true;
-				rigidbody.AddForce(f*200, ForceMode.Acceleration);
+				rigidbody.AddForce(force*200, ForceMode.Acceleration);
 			}
 		}
 		}

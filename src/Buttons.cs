@@ -171,15 +171,15 @@ public class Buttons : MonoBehaviour {
 
                 // On resume, quit returns to 1 and credit to 2, the positions ButtonOut gives
                 // them.
-                Buttons quitBAnime = quitBut.GetComponent<Buttons>();
-                if (quitBAnime.buttonPos != 1)
+                Buttons quitButton = quitBut.GetComponent<Buttons>();
+                if (quitButton.buttonPos != 1)
                 {
-                    quitBAnime.rollBackToOne();
+                    quitButton.rollBackToOne();
                 }
-                Buttons creditBAnime = creditBut.GetComponent<Buttons>();
-                if (creditBAnime.buttonPos != 2)
+                Buttons creditButton = creditBut.GetComponent<Buttons>();
+                if (creditButton.buttonPos != 2)
                 {
-                    creditBAnime.rollBackToTwo();
+                    creditButton.rollBackToTwo();
                 }
             }
 		}

@@ -9,8 +9,7 @@ public class spiderStrings : MonoBehaviour {
 	/// </summary>
 	public void DestroyStrings(){
 	 foreach(GameObject str in strings){
-			HingeJoint h = str.GetComponent<HingeJoint>();
-			Destroy(h);
+			Destroy(str.GetComponent<HingeJoint>());
 		}
 	}
 }

@@ -56,7 +56,7 @@ public class player : MonoBehaviour {
         }
 
         ballNumber = 25;
-        currentNumber = 25;
+        currentNumber = ballNumber;
         gameEnd = false;
     }
 

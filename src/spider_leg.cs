@@ -24,7 +24,7 @@ public class spider_leg : MonoBehaviour {
 			LegAnim.SetTrigger("LegIn");
 			}
 		}
-		// Nothing shown lowers boxNo, so LegOut is never triggered from here.
+		// rotate_box lowers boxNo on each hit; at 0 the leg goes out.
 		if (boxNo <= 0 ) {
 			LegAnim.SetTrigger("LegOut");
 		}
